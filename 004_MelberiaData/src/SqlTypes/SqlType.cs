@@ -1,0 +1,16 @@
+using Melberia.Data.Types;
+
+
+
+namespace Melberia.Data.SqlTypes
+{
+    /// <summary>
+    /// Holds no state or members.
+    /// </summary>
+    public class SqlType
+    {
+        public SqlType()
+        {
+        }
+    }
+}
