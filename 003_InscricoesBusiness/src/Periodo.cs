@@ -31,7 +31,7 @@ namespace Inscricoes.Business
             set { perCodigo = value; }
         }
 
-        [Field(typeof(Inscricao), "CurCodigo")]
+        [Field(typeof(Curso), "CurCodigo")]
         public int CurCodigo
         {
             get { return curCodigo; }

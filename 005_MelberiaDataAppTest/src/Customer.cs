@@ -1,5 +1,4 @@
-using Melberia.Data.Core;
-using Melberia.Data.Common;
+using Melberia.Data;
 
 namespace Melberia.Data.AppTest
 {
