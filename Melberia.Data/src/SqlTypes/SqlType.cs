@@ -1,7 +1,3 @@
-using Melberia.Data.Types;
-
-
-
 namespace Melberia.Data.SqlTypes
 {
     /// <summary>

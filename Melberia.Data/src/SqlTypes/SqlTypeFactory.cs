@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-
-
 namespace Melberia.Data.SqlTypes
 {
     public class SqlTypeFactory
@@ -14,7 +12,7 @@ namespace Melberia.Data.SqlTypes
         /// Must run before RegisterType or DbTypeOf, which otherwise hit a null dictionary. Calling
         /// it again discards custom registrations.
         /// </summary>
-        public static void Initialize ()
+        public static void Initialize()
         {
             typeDbType = new Dictionary<Type, DbType>(20);
 

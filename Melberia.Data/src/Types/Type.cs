@@ -1,8 +1,3 @@
-using System;
-
-
-
-
 namespace Melberia.Data.Types
 {
     /// <summary>

@@ -1,9 +1,4 @@
-using System;
 using System.Collections.Generic;
-
-using Melberia.Data.SqlTypes;
-
-
 
 namespace Melberia.Data.Types
 {
