@@ -97,16 +97,16 @@ namespace Inscricoes.Business
         {
             try
             {
-                Melberia.Data.SqlBuilder.SelectBuilder cmd =
+                Melberia.Data.SqlBuilder.SelectBuilder select =
                     new Melberia.Data.SqlBuilder.SelectBuilder();
 
                 // The two column names are passed as a single string.
-                cmd.Select.Add("CurCodigo, CurNome");
-                cmd.TableName = "TCUR_Cursos";
-                cmd.OrderBy = "CurNome";
+                select.Select.Add("CurCodigo, CurNome");
+                select.TableName = "TCUR_Cursos";
+                select.OrderBy = "CurNome";
 
                 Command comm = new Command();
-                comm.CommandText = cmd.ToString();
+                comm.CommandText = select.ToString();
                 return (System.Data.DataTable)comm.ExecuteQuery(ReturnType.DataTable);
             }
             catch (Exception) { throw; }
